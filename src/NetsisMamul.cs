@@ -1,0 +1,9 @@
+namespace NetsisBOM
+{
+    /// <summary>
+    /// Recipe root; top-level rows are added to its list.
+    /// </summary>
+    public class NetsisMamul : NetsisAraBilesen
+    {
+    }
+}
