@@ -87,9 +87,10 @@ namespace NetsisBOM
                 // Going into subcomponent
                 if (InnerLevel(indent, TA.get_DisplayedText(i, DescriptionColumn)))
                 {
-                    // The last row added here becomes the parent of the deeper rows; i - 1 is its
-                    // row index unless a blank row lies between.
-                    InternalReceteDoldur(AraBilesen, TA, ref i, ++level, i - 1, ConfigurName);
+                    // The last row added here becomes the parent of the deeper rows, and its row
+                    // index their UstReceteID, even where a blank row lies between. Where only blank
+                    // rows came before, there is none, and no deeper row can be added either.
+                    InternalReceteDoldur(AraBilesen, TA, ref i, ++level, AraBilesen == null ? 0 : AraBilesen.ReceteID, ConfigurName);
                     level--;
                 }
 

@@ -90,6 +90,28 @@ namespace NetsisBOM.Tests
         }
 
         [Fact]
+        public void ReceteDoldur_BosSatirdanSonrakiAltSatirUstSatiraBaglanir()
+        {
+            BomTableAnnotation tablo = new BomTableAnnotation("Default");
+            tablo.AddRow(Baslik);
+            tablo.AddRow(new[] { "1", "A", "A-1", "1" });
+            tablo.AddRow(new[] { "1.1", "  B", "B-1", "1" });
+            tablo.AddRow(new[] { "1.2", "  ", "", "" });
+            tablo.AddRow(new[] { "1.1.1", "    C", "C-1", "1" });
+            tablo.AddRow(new[] { "2", "D", "D-1", "1" });
+            tablo.AddRow(new[] { "2.1", "  ", "", "" });
+            tablo.AddRow(new[] { "2.1.1", "    ", "", "" });
+
+            NetsisMamul mamul = ReceteIslemleri.ReceteDoldur(tablo, "Default");
+
+            NetsisAraBilesen b = (NetsisAraBilesen)((NetsisAraBilesen)mamul.BilesenListesi[0]).BilesenListesi[0];
+            NetsisAraBilesen c = (NetsisAraBilesen)b.BilesenListesi[0];
+            Assert.Same(b, c.UstBilesen);
+            Assert.Equal(b.ReceteID, c.UstReceteID);
+            Assert.Empty(((NetsisAraBilesen)mamul.BilesenListesi[1]).BilesenListesi);
+        }
+
+        [Fact]
         public void ReceteDoldur_BomOlmayanTabloHataVerir()
         {
             TableAnnotation tablo = new TableAnnotation();
