@@ -58,11 +58,9 @@ namespace NetsisBOM
         /// </summary>
         private static double MiktarGetir(string Miktar)
         {
-            double d;
             try
             {
-                d = Convert.ToDouble(Miktar);
-                return d;
+                return Convert.ToDouble(Miktar);
             }
             catch (Exception)
             {
@@ -177,7 +175,6 @@ namespace NetsisBOM
             double mass = 0;
 
             object[] vComponents;
-            object vComponent;
             Component2 swComponent;
             ModelDoc2 swComponentModelDoc;
             BomTableAnnotation swBomTableAnn;
@@ -191,14 +188,13 @@ namespace NetsisBOM
                 vComponents = (object[])swBomTableAnn.GetComponents2(RowNo, ConfigName);
                 if (vComponents != null)
                 {
-                    vComponent = vComponents[0];
-                    swComponent = (Component2)vComponent;
+                    swComponent = (Component2)vComponents[0];
                     if (swComponent != null)
                     {
                         swComponentModelDoc = (ModelDoc2)swComponent.GetModelDoc2();
-                        if ((swComponentModelDoc) != null)
-                            if ((swComponentModelDoc.GetMassProperties() != null))
-                                mass = (((double[])swComponentModelDoc.GetMassProperties())[5]);
+                        if (swComponentModelDoc != null)
+                            if (swComponentModelDoc.GetMassProperties() != null)
+                                mass = ((double[])swComponentModelDoc.GetMassProperties())[5];
                     }
                 }
 
